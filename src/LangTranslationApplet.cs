@@ -98,6 +98,7 @@ namespace Welririx.Core
             // The result of the base load is overwritten, so only the result of fetching
             // translations is returned.
             res = langTransColl.GetTranslations(_fullQualType, _englishText, _language, ref langTransColl);
+            SetGridDataSource(_gridTranslateId, langTransColl);
 
             SetControlValue(_ebEnglishTextId, _englishText);
             SetControlValue(_ebFullQualTypeId, _fullQualType);
