@@ -162,9 +162,9 @@ namespace Welririx.Core
                         ComponentList editRows = new ComponentList(((Context) VContext).CurrentUser);
                         res = BindGridData(grid, langTransColl, grid.AddedRows.GetEnumerator(), true, editRows, out anyErr);
 
-                        // Rows are added only when BindGridData reports anyErr true and succeeded;
-                        // anyErr starts true so a skipped bind never counts as clean.
-                        if (anyErr && res.IsSuccess)
+                        // Rows are added only when BindGridData succeeded with no error; anyErr starts
+                        // true so a skipped bind never counts as clean.
+                        if (!anyErr && res.IsSuccess)
                         {
                             IDictionaryEnumerator rowEnum = (IDictionaryEnumerator) editRows.GetEnumerator();
                             // The loop stops at the first failed Add, and the failure then rolls
