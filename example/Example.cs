@@ -16,11 +16,17 @@ namespace Welririx.Core
 		/// <param name="args">The type, the text, optionally the language, then the rows to add.</param>
 		public static void Main(string[] args)
 		{
-			LangTranslationApplet applet = new LangTranslationApplet { VContext = new Context(Environment.UserName) };
+			Context context = new Context(Environment.UserName);
+			LangTranslationApplet applet = new LangTranslationApplet { VContext = context };
 			if (args.Length > 2 && !args[2].Contains("="))
 				applet.InitView(args[0], args[1], int.Parse(args[2]), 600, 500, "Text Translation");
 			else
 				applet.InitView(args[0], args[1]);
+
+			// The end of one request and the start of the next.
+			applet.Suspend(true);
+			applet = new LangTranslationApplet { VContext = context };
+			applet.Resume();
 
 			GridState grid = (GridState)applet.Grids["gdTranslate"];
 			foreach (string row in args.Skip(2).Where(arg => arg.Contains("=")))
@@ -30,6 +36,7 @@ namespace Welririx.Core
 			foreach (string message in applet.Messages)
 				Console.WriteLine(message);
 			Console.WriteLine(applet.RenderWindow());
+			applet.Detach();
 		}
 	}
 }

@@ -65,6 +65,20 @@ namespace Welririx.Core.Tests
 			Assert.Empty(Stored("Tax"));
 		}
 
+		/// <summary>A resumed applet stores rows under the first one's text and type; detach clears the state.</summary>
+		[Fact]
+		public void AResumedAppletKeepsTheTextAndType()
+		{
+			Context context = new Context("tester");
+			Open(context, "Discount").Suspend(true);
+			LangTranslationApplet resumed = new LangTranslationApplet { VContext = context };
+			resumed.Resume();
+			AddRows(resumed, "1=Rabatt");
+			Assert.Equal(new[] { "1 Rabatt" }, Stored("Discount"));
+			resumed.Detach();
+			Assert.Empty(context);
+		}
+
 		private static LangTranslationApplet Open(Context context, string englishText)
 		{
 			LangTranslationApplet applet = new LangTranslationApplet { VContext = context };
