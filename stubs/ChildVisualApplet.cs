@@ -81,8 +81,9 @@ namespace Welririx.UI.Web
 
 		protected void SetGridDataSource(string gridId, object source)
 		{
-			Grids[gridId] = new GridState { DataSource = source };
-			((GridState)Grids[gridId]).Refresh(true);
+			GridState grid = new GridState { DataSource = source };
+			grid.Refresh(true);
+			Grids[gridId] = grid;
 		}
 
 		/// <summary>Records the window (no window is sized here) and loads it.</summary>
